@@ -446,7 +446,7 @@ namespace Setup
                     Process[] procs = Process.GetProcesses();
                     var procStart = procs.Where(p => p.MainWindowHandle != IntPtr.Zero && p.Id == procId);
 
-                    if (procStart.Count() == 1)
+                    if (procStart.Count() == 1 || process.HasExited)
                         done = false;
                     progress++;
                     System.Threading.Thread.Sleep(100);
