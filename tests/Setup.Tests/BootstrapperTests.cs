@@ -22,9 +22,9 @@ namespace Setup.Tests
     public class BootstrapperTests
     {
         private static readonly string RegistryRoot = Path.Combine(Path.GetTempPath(), "Setup.Tests.registry");
-        private static readonly string Uninstall = $@"SOFTWARE\{(IntPtr.Size == 8 ? "Wow6432Node\\" : "")}Microsoft\Windows\CurrentVersion\Uninstall\";
-        private static readonly string ConsoleKey = Uninstall + "{673EE86D-354D-4836-9803-6A29CFDEF9AA}";
-        private static readonly string ServerKey = Uninstall + "{0446B305-5E5A-46C3-B9F0-80F21F82CCC0}";
+        private const string Uninstall = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\";
+        private const string ConsoleKey = Uninstall + "{673EE86D-354D-4836-9803-6A29CFDEF9AA}";
+        private const string ServerKey = Uninstall + "{0446B305-5E5A-46C3-B9F0-80F21F82CCC0}";
         private static readonly string Temp = Path.GetTempPath();
 
         static BootstrapperTests()
