@@ -21,11 +21,11 @@ namespace Setup.Tests
     // (stubs/registry) for each test; the test answers the dialogs that the jobs open.
     public class BootstrapperTests
     {
-        private static readonly string RegistryRoot = Path.Combine(Path.GetTempPath(), "Setup.Tests.registry");
         private const string Uninstall = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\";
         private const string ConsoleKey = Uninstall + "{673EE86D-354D-4836-9803-6A29CFDEF9AA}";
         private const string ServerKey = Uninstall + "{0446B305-5E5A-46C3-B9F0-80F21F82CCC0}";
         private static readonly string Temp = Path.GetTempPath();
+        private static readonly string RegistryRoot = Path.Combine(Temp, "Setup.Tests.registry");
 
         static BootstrapperTests()
         {
