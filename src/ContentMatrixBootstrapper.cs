@@ -224,6 +224,7 @@ namespace Setup
                     buttonInstallServers.Image = Properties.Resources.CannotServer;
                     buttonInstallServers.BackColor = _mlLightBlue;
                 }
+                regKey?.Close();
 
                 if (!string.IsNullOrEmpty(consoleVersion) || !string.IsNullOrEmpty(serverVersion))
                 {
@@ -458,6 +459,7 @@ namespace Setup
             // wrap it up
             _bw.ReportProgress(100);
             var output = bootstrapper ? process.StandardOutput.ReadToEnd().Trim() : "";
+            process.Dispose();
             e.Result = output;
         }
 
@@ -479,7 +481,13 @@ namespace Setup
                     File.Delete(WizardNotification);
                     var path = Path.GetDirectoryName(command);
 
-                    if (!string.IsNullOrEmpty(command) && File.Exists(command) && path != null)
+                    // any user may write the temp file: run only a launcher under Program Files, where only administrators write
+                    string programFiles;
+                    using (RegistryKey rki = Registry.LocalMachine.OpenSubKey($@"{form.RegKeyString}Windows\CurrentVersion"))
+                        programFiles = (string)rki?.GetValue("ProgramFilesDir");
+
+                    if (!string.IsNullOrEmpty(command) && File.Exists(command) && path != null && !string.IsNullOrEmpty(programFiles)
+                        && Path.GetFullPath(command).StartsWith(programFiles.TrimEnd('\\', '/') + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                     {
                         var proc = new Process();
 
@@ -489,6 +497,7 @@ namespace Setup
                         proc.StartInfo.WorkingDirectory = path;
                         proc.Start();
                         proc.WaitForExit(); 
+                        proc.Dispose();
                     }
                 }
                 form.Show();
@@ -637,9 +646,8 @@ namespace Setup
         private void ContentMatrixBootstrapper_Paint(object sender, PaintEventArgs e)
         {
             Rectangle r1 = new Rectangle(0, 0, (int)(160 * _currentScaleFactor.Width), this.Height - 1);
-            LinearGradientBrush myLGB1 = new LinearGradientBrush(r1, _mlDarkBlue, _mlLightBlue, 90F);
-
-            e.Graphics.FillRectangle(myLGB1, r1);
+            using (LinearGradientBrush myLGB1 = new LinearGradientBrush(r1, _mlDarkBlue, _mlLightBlue, 90F))
+                e.Graphics.FillRectangle(myLGB1, r1);
         }
         private void buttonQuit_Click(object sender, EventArgs e)
         {

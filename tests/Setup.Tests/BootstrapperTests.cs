@@ -112,21 +112,32 @@ namespace Setup.Tests
         }
 
         [Fact]
-        public void InstallTheServerRunsTheLauncherThatTheSetupNamed()
+        public void InstallTheServerRunsTheLauncherThatTheSetupNamedOnlyUnderProgramFiles()
         {
-            string launcher = Path.Combine(Temp, "Setup.Tests.launcher.sh");
-            string launched = Path.Combine(Temp, "Setup.Tests.launched");
-            File.Delete(launched);
-            File.WriteAllText(launcher, $"#!/bin/sh\ntouch '{launched}'\n");
-            Process.Start("chmod", $"+x \"{launcher}\"").WaitForExit();
-            File.WriteAllText(Path.Combine(Temp, "WizardNotification"), launcher);
+            string programFiles = Path.Combine(Temp, "Setup.Tests.ProgramFiles");
+            Directory.CreateDirectory(programFiles);
+            SetValue(Registry.LocalMachine, @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion", "ProgramFilesDir", programFiles);
+            string Launcher(string folder)
+            {
+                string launcher = Path.Combine(folder, "Setup.Tests.launcher.sh");
+                File.Delete(launcher + ".ran");
+                File.WriteAllText(launcher, $"#!/bin/sh\ntouch '{launcher}.ran'\n");
+                Process.Start("chmod", $"+x \"{launcher}\"").WaitForExit();
+                return launcher;
+            }
+            string installed = Launcher(programFiles), elsewhere = Launcher(Temp);
 
             WithForm(form =>
             {
+                File.WriteAllText(Path.Combine(Temp, "WizardNotification"), elsewhere);
                 Click(Get<Button>(form, "buttonInstallServers"));
                 Assert.Contains("Brabefen Content Matrix SharePoint WSPs: 8.7.0008", Get<Label>(form, "labelVersion").Text);
+                Assert.False(File.Exists(elsewhere + ".ran"));
+
+                File.WriteAllText(Path.Combine(Temp, "WizardNotification"), installed);
+                Click(Get<Button>(form, "buttonInstallServers"));
+                Assert.True(File.Exists(installed + ".ran"));
             });
-            Assert.True(File.Exists(launched));
             Assert.False(File.Exists(Path.Combine(Temp, "WizardNotification")));
         }
 
