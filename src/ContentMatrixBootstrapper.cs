@@ -441,14 +441,14 @@ namespace Setup
             if (bootstrapper)
             {
                 var procId = process.Id;
-                var done = true;
-                while (done)
+                var waiting = true;
+                while (waiting)
                 {
                     Process[] procs = Process.GetProcesses();
                     var procStart = procs.Where(p => p.MainWindowHandle != IntPtr.Zero && p.Id == procId);
 
                     if (procStart.Count() == 1 || process.HasExited)
-                        done = false;
+                        waiting = false;
                     progress++;
                     System.Threading.Thread.Sleep(100);
                     if (progress < 100)
