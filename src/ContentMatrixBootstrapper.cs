@@ -233,16 +233,16 @@ namespace Setup
                     {
                         try
                         {
-                            var theVersion = new Version(consoleVersion);
+                            var version = new Version(consoleVersion);
 
-                            if (theVersion < InstallerSplitVersion)
+                            if (version < InstallerSplitVersion)
                                 text += $"Brabefen Content Matrix: {consoleVersion}\n\n";
                             else
                                 text += $"Brabefen Content Matrix Console: {consoleVersion}\n\n";
                         }
                         catch
                         {
-                            Trace.WriteLine("Invalid theVersion parsing: {0}", consoleVersion);
+                            Trace.WriteLine("Invalid version parsing: {0}", consoleVersion);
                         }
                     }
                     if (!string.IsNullOrEmpty(serverVersion))
