@@ -228,7 +228,7 @@ namespace Setup
 
                 if (!string.IsNullOrEmpty(consoleVersion) || !string.IsNullOrEmpty(serverVersion))
                 {
-                    string text = $"Currently installed:\n\n";
+                    string text = "Currently installed:\n\n";
                     if (!string.IsNullOrEmpty(consoleVersion))
                     {
                         try
